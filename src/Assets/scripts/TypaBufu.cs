@@ -1,0 +1,9 @@
+using UnityEngine;
+
+    public enum BuffType
+    {
+        Boost,
+        Strom,
+        Kamen,
+        Cil
+    }

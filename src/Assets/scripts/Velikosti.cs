@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum Velikosti
+{
+    Mala,
+    Velka,
+    Stredni,
+}
