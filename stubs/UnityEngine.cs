@@ -189,7 +189,6 @@ namespace UnityEngine
         {
             GameObject.sceneObjects.Clear();
             routines.Clear();
-            Input.down.Clear();
         }
 
         // Sets a script's serialized field, as a scene file does.
