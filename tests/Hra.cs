@@ -7,11 +7,11 @@ using Xunit;
 
 public class Hra
 {
-    static Uroven Vystrel(Velikosti velikost = Velikosti.Mala, int pocetDoProhry = 3)
+    static Uroven Vystrel(Velikosti velikost = Velikosti.Mala, int pocetDoProhry = 3, float y = -400)
     {
         Uroven u = new Uroven(pocetDoProhry, velikost);
         Engine.Frame();
-        Input.mousePosition = new Vector3(-300, -400);
+        Input.mousePosition = new Vector3(-300, y);
         Input.Press("Fire1");
         Engine.Frame();
         return u;
@@ -35,9 +35,10 @@ public class Hra
     [InlineData(Velikosti.Mala, 0.15f)]
     [InlineData(Velikosti.Stredni, 0.3f)]
     [InlineData(Velikosti.Velka, 0.4f)]
-    public void VelikostARust(Velikosti velikost, float zacatek)
+    [InlineData(Velikosti.Mala, 0.15f, 400)]
+    public void VelikostARust(Velikosti velikost, float zacatek, float y = -400)
     {
-        Transform koule = Vystrel(velikost).koule.transform;
+        Transform koule = Vystrel(velikost, 3, y).koule.transform;
         Assert.Equal(zacatek, koule.localScale.x, 0.002f);
         Uroven.Frames(49);
         Assert.Equal(zacatek + 0.06f, koule.localScale.x, 0.002f);

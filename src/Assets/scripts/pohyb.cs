@@ -137,7 +137,7 @@ public class pohyb : MonoBehaviour
 
         if (hni != 0)
         {
-            if (pohb.x > pohb.y)
+            if (Mathf.Abs(pohb.x) > Mathf.Abs(pohb.y))
             {
                 hrac.ZvetsiSe(Mathf.Abs(pohb.x/100)*1.5f);
             }
