@@ -25,8 +25,7 @@ public class Hrac : MonoBehaviour
     }
     public void ZmensiSe(Vector2 kolik)
     {
-        Vector3 pomoc = kolik;
-        transform.localScale = pomoc;
+        transform.localScale = kolik;
         
     }
     public Hrac()

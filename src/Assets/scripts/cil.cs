@@ -52,8 +52,7 @@ public class cil : MonoBehaviour
     {
         yield return new WaitForSeconds(0.2f);
         rigidbody = ob.GetComponentInParent<Rigidbody2D>();
-        Vector2 i = new Vector2(0, 0);
-        rigidbody.velocity = i;
+        rigidbody.velocity = new Vector2(0, 0);
         pocitac.Menu(tlac);
         pocitac.Vyhra(Image);
         
