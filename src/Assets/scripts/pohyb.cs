@@ -155,7 +155,7 @@ public class pohyb : MonoBehaviour
 
         hni = 0;
         Debug.Log(pohb);
-        pohb = new Vector2(0, 0); ;
+        pohb = new Vector2(0, 0);
         rigitbody.velocity = pohb;
         pocetDoProhry--;
     }
