@@ -1,4 +1,4 @@
-// The game's jobs, on scenes built as the example builds them.
+// The game's rules, on scenes built as the example builds them.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
