@@ -32,11 +32,11 @@ public class Hra
     }
 
     [Theory]
-    [InlineData(Velikosti.Mala, 0.15f)]
-    [InlineData(Velikosti.Stredni, 0.3f)]
-    [InlineData(Velikosti.Velka, 0.4f)]
+    [InlineData(Velikosti.Mala, 0.15f, -400)]
+    [InlineData(Velikosti.Stredni, 0.3f, -400)]
+    [InlineData(Velikosti.Velka, 0.4f, -400)]
     [InlineData(Velikosti.Mala, 0.15f, 400)]
-    public void VelikostARust(Velikosti velikost, float zacatek, float y = -400)
+    public void VelikostARust(Velikosti velikost, float zacatek, float y)
     {
         Transform koule = Vystrel(velikost, 3, y).koule.transform;
         Assert.Equal(zacatek, koule.localScale.x, 0.002f);
